@@ -47,10 +47,10 @@ namespace WrapperPlugin
 
         public static int[] Wrap()
         {
-            string[] lines = File.ReadAllLines(Params.inputFileName);
-            int[] bad = Enumerable.Range(1, lines.Length).Where(n => lines[n - 1].Split(' ').Intersect(Params.invalidCodes).Any()).ToArray();
+            string[][] lines = File.ReadAllLines(Params.inputFileName).Select(line => line.Split(' ')).ToArray();
+            int[] bad = Enumerable.Range(1, lines.Length).Where(n => lines[n - 1].Intersect(Params.invalidCodes).Any()).ToArray();
             string axis = Params.wrapX ? "X" : "Y";
-            var output = lines.Select(line => line.Split(' ').Intersect(Params.doNotTransformCodes).Any() ? line : string.Join(" ", line.Split(' ').Select(word => !word.StartsWith(axis) ? word :
+            var output = lines.Select(words => string.Join(" ", words.Intersect(Params.doNotTransformCodes).Any() ? words : words.Select(word => !word.StartsWith(axis) ? word :
                 Params.wrap2 + Math.Round(double.Parse(word.Substring(1), CultureInfo.InvariantCulture) * (Params.revAngle ? -360 : 360) / (Math.PI * Params.wrapDiameter), Params.precision).ToString(CultureInfo.InvariantCulture))));
             if (bad.Length == 0)
                 File.WriteAllLines(Params.outputFileName, Params.addcomments ? output.Prepend("(Wrapped " + axis + " onto " + Params.wrap2 + ")") : output);
