@@ -82,7 +82,7 @@ namespace WrapperPlugin
             // DesktopLocation is set before ShowDialog so the dialog opens at the stored position
             // rather than the default one.
             wrapForm.DesktopLocation = new System.Drawing.Point(Params.formXpos, Params.formYpos);
-            wrapForm.ShowDialog();
+            using (wrapForm) wrapForm.ShowDialog();
         }
     }
 }
