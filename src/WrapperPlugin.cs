@@ -70,13 +70,13 @@ namespace WrapperPlugin
         /// </summary>
         public static void InitPlugin(CamBamUI ui)
         {
-            ToolStripMenuItem groupMenu = new ToolStripMenuItem();
-            groupMenu.Text = TextTranslation.Translate("G-Code Wrapper");
-            groupMenu.Click += DigitizePlugin_Click;
-            ui.Menus.mnuPlugins.DropDownItems.Add(groupMenu);
+            ToolStripMenuItem menuItem = new ToolStripMenuItem();
+            menuItem.Text = TextTranslation.Translate("G-Code Wrapper");
+            menuItem.Click += WrapperPlugin_Click;
+            ui.Menus.mnuPlugins.DropDownItems.Add(menuItem);
         }
 
-        public static void DigitizePlugin_Click(object source, EventArgs ev)
+        public static void WrapperPlugin_Click(object source, EventArgs ev)
         {
             WrapperUIForm wrapForm = new WrapperUIForm();
             // DesktopLocation is set before ShowDialog so the dialog opens at the stored position
