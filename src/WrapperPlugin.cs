@@ -81,7 +81,7 @@ namespace WrapperPlugin
             WrapperUIForm wrapForm = new WrapperUIForm();
             // DesktopLocation is set before ShowDialog so the dialog opens at the stored position
             // rather than the default one.
-            wrapForm.DesktopLocation = new System.Drawing.Point(Params.formXpos, Params.formYpos);
+            wrapForm.DesktopLocation = new Point(Params.formXpos, Params.formYpos);
             using (wrapForm) wrapForm.ShowDialog();
         }
     }
